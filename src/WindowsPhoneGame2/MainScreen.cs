@@ -3,7 +3,6 @@ using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
@@ -70,6 +69,11 @@ namespace WindowsPhoneGame2
                         Game1.state = 1;
                         ScreenEvent(this, new EventArgs());
                     }
+                    else if (hightRect.Contains(pressX, pressY))
+                    {
+                        Game1.state = 2;
+                        ScreenEvent(this, new EventArgs());
+                    }
                 }
             }
             base.Update(gameTime);
@@ -82,6 +86,7 @@ namespace WindowsPhoneGame2
             spriteBatch.DrawString(Font, "HIHI", new Vector2(10, 10), Color.Red);
             spriteBatch.Draw(bgImage, new Vector2(0, 0), Color.White);
             spriteBatch.Draw(startImage, startRect, Color.White);
+            spriteBatch.Draw(hightImage, hightRect, Color.White);
             
 
             base.Draw(spriteBatch);

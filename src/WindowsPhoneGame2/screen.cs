@@ -2,7 +2,6 @@ using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
@@ -119,7 +118,7 @@ namespace WindowsPhoneGame2
 
 
             //新增size設定圖片大小
-            Font = Content.Load<SpriteFont>("font1");
+            Font = Content.Load<SpriteFont>("Font1");
             picture = Content.Load<Texture2D>("image1");
             party = Content.Load<Texture2D>("bg");
             bg = Content.Load<Texture2D>("bg2");
