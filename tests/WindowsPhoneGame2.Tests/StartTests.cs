@@ -1,0 +1,31 @@
+using System;
+using WindowsPhoneGame2;
+using Xunit;
+
+namespace WindowsPhoneGame2.Tests
+{
+    public class StartTests
+    {
+        [Fact]
+        public void StartsOnTheMenuAndBuildsTheScreenForEachState()
+        {
+            using (Game1 game = Play.Start())
+            {
+                Assert.Equal(0, Game1.state);
+                object menu = Play.Get(game, "currentScreen");
+                Assert.IsType<MainScreen>(menu);
+
+                Assert.IsType<screen>(Play.Round(game));
+
+                Game1.state = 2;
+                game.mainScreenControl(game, EventArgs.Empty);
+                Assert.IsType<hightScreen>(Play.Get(game, "currentScreen"));
+
+                Game1.state = 0;
+                game.mainScreenControl(game, EventArgs.Empty);
+                Assert.IsType<MainScreen>(Play.Get(game, "currentScreen"));
+                Assert.NotSame(menu, Play.Get(game, "currentScreen"));
+            }
+        }
+    }
+}
