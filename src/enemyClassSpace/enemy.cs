@@ -34,12 +34,13 @@ namespace enemyClassSpace
         public bool stopAllAninmation;
         public bool reRun;
 
-        // Set while the enemy holds no lane cell and needs one.
+        // Set while the enemy needs a lane cell, until canRandom claims one; a stopped enemy needs
+        // none.
         bool reRandom;
 
         private static Random rand = new Random();
 
-        //警告圖片: image1 for horizontal lanes, image2 for vertical ones
+        // The lane warning's two frames: image1 for horizontal lanes, image2 for vertical ones.
         private Texture2D[] image1 = new Texture2D[2];
         private Texture2D[] image2 = new Texture2D[2];
         private Rectangle damgeRect;

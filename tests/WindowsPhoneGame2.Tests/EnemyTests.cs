@@ -17,10 +17,13 @@ namespace WindowsPhoneGame2.Tests
             return Alldata.checkered.Sum(row => row.Sum());
         }
 
-        // Keeps the player off the board, out of every arrow's way.
-        static void MovePlayerAway(screen round)
+        // A round past its countdown, with the player off the board, out of every arrow's way.
+        static screen RunningRound(Game1 game)
         {
+            screen round = Play.Round(game);
             ((playerClass)Play.Get(round, "player1")).setPosition(-1000, -1000);
+            Play.CountDown(round);
+            return round;
         }
 
         [Fact]
@@ -28,9 +31,7 @@ namespace WindowsPhoneGame2.Tests
         {
             using (Game1 game = Play.Start())
             {
-                screen round = Play.Round(game);
-                MovePlayerAway(round);
-                Play.CountDown(round);
+                screen round = RunningRound(game);
                 screen.level = 3;
                 Play.Set(round, "numE", 8);
                 enemy[] enemies = (enemy[])Play.Get(round, "enemy");
@@ -94,9 +95,7 @@ namespace WindowsPhoneGame2.Tests
         {
             using (Game1 game = Play.Start())
             {
-                screen round = Play.Round(game);
-                MovePlayerAway(round);
-                Play.CountDown(round);
+                screen round = RunningRound(game);
                 for (int u = 0; u < 40; u++)
                     round.Update(Play.Time);
                 enemy[] enemies = (enemy[])Play.Get(round, "enemy");
