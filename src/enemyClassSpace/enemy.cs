@@ -17,11 +17,7 @@ namespace enemyClassSpace
     {
         Texture2D texture;
 
-        float height;
-        float width;
-
         public Vector2 Position;
-        public Vector2 Origin;
 
         public float Rotation = 0;
         public Color Color = Color.White;
@@ -67,9 +63,6 @@ namespace enemyClassSpace
         public void LoadContent(ContentManager contentManager, string assetname)
         {
             texture = contentManager.Load<Texture2D>(assetname);
-            width = texture.Width;
-            height = texture.Height;
-            Origin = new Vector2(texture.Width / 2, texture.Height / 2);
         }
 
         public void setImage1(ContentManager contentManager, string a, string b)
