@@ -36,7 +36,7 @@ namespace AllDataClass
         {
             get
             {
-                return new Rectangle((int)Position.X, (int)Position.Y,
+                return new Rectangle((int)(Position.X - Origin.X), (int)(Position.Y - Origin.Y),
             texture.Width, texture.Height);
             }
         }
@@ -91,8 +91,8 @@ namespace AllDataClass
             texture = contentManager.Load<Texture2D>(assetname);
             width = texture.Width;
             height = texture.Height;
-            // With the origin at the texture centre, Draw centres the sprite on Position.
-            // BoundingBox still uses Position as its top-left corner.
+            // With the origin at the texture centre, Draw and BoundingBox centre the sprite on
+            // Position.
             Origin = new Vector2(Texture.Width / 2, Texture.Height / 2);
 
 

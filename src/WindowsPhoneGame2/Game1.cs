@@ -33,6 +33,7 @@ namespace WindowsPhoneGame2
 
         
         SpriteFont spriteFont;
+        bool backHeld;
 
         public Game1()
 
@@ -182,8 +183,9 @@ namespace WindowsPhoneGame2
         {
 
             // From play or high scores, Back returns to a fresh menu and sets state to 0. From the
-            // menu, or any other state, it exits.
-            if (GamePad.GetState(PlayerIndex.One).Buttons.Back == ButtonState.Pressed)
+            // menu, or any other state, it exits. A held Back counts once.
+            bool back = GamePad.GetState(PlayerIndex.One).Buttons.Back == ButtonState.Pressed;
+            if (back && !backHeld)
             {
 
                 switch (state)
@@ -208,7 +210,7 @@ namespace WindowsPhoneGame2
                 }
 
             }
-            
+            backHeld = back;
 
             currentScreen.Update(gameTime);
 

@@ -54,13 +54,13 @@ namespace WindowsPhoneGame2
             reRandom = true;
             canDraw = false;
             
-            allData.checkEnemy();
+            allData.checkBomb();
 
         }
 
         /// <summary>
-        /// Precondition: the rows of Alldata.checkeredBomb must already be allocated by checkBomb,
-        /// or indexing them throws NullReferenceException. A cell holding 1 is taken and 0 is free.
+        /// The constructor allocates the rows of Alldata.checkeredBomb with checkBomb. A cell holding
+        /// 1 is taken and 0 is free.
         /// </summary>
         public void canRandom()
         {
@@ -118,7 +118,7 @@ namespace WindowsPhoneGame2
                     // Marks the chosen cell taken so later draws skip it.
                     Alldata.checkeredBomb[direction % 2][whichRact] = 1;
                 }
-
+                reRandom = false;
             }
         }    
 
@@ -130,8 +130,8 @@ namespace WindowsPhoneGame2
 
         public void upDate(GameTime gameTimer)
         {
-            // This runs on every update, so each call claims another cell for as long as reRandom
-            // stays set.
+            // This runs on every update; canRandom claims a cell only while reRandom is set, and
+            // clears it.
             canRandom();         
             
         }

@@ -27,6 +27,25 @@ namespace WindowsPhoneGame2.Tests
         }
 
         [Fact]
+        public void ABombClaimsOneCellOfItsOwnGridAndAlldataBoxesTheDrawnSprite()
+        {
+            using (Game1 game = Play.Start())
+            {
+                bomb bomb = new bomb(Vector2.Zero, 1f, 0f, Color.White, new Alldata());
+                bomb.upDate(Play.Time);
+                bomb.upDate(Play.Time);
+                Assert.Equal(1, Alldata.checkeredBomb.Sum(row => row.Sum()));
+                Assert.Equal(1, Alldata.checkeredBomb[bomb.direction % 2][bomb.whichRact]);
+
+                // Alldata draws centred on Position (the 70x70 player image).
+                Alldata sprite = new Alldata();
+                sprite.LoadContent(game.Content, "image1");
+                sprite.setPosition(100, 100);
+                Assert.Equal(new Rectangle(65, 65, 70, 70), sprite.BoundingBox);
+            }
+        }
+
+        [Fact]
         public void EightEnemiesNeverShareALaneAndThrowAgain()
         {
             using (Game1 game = Play.Start())

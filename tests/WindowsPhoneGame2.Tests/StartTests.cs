@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using WindowsPhoneGame2;
 using Xunit;
 
@@ -25,6 +26,26 @@ namespace WindowsPhoneGame2.Tests
                 game.mainScreenControl(game, EventArgs.Empty);
                 Assert.IsType<MainScreen>(Play.Get(game, "currentScreen"));
                 Assert.NotSame(menu, Play.Get(game, "currentScreen"));
+            }
+        }
+
+        [Fact]
+        public void BackHeldDuringPlayReturnsToTheMenuWithoutExiting()
+        {
+            using (Game1 game = Play.Start())
+            {
+                bool exited = false;
+                game.Exiting += (o, e) => exited = true;
+                Play.Round(game);
+                FieldInfo back = typeof(Game1).Assembly.GetType("Microsoft.Xna.Framework.Input.GamePad")
+                    .GetField("backPressed", BindingFlags.NonPublic | BindingFlags.Static);
+                back.SetValue(null, true);
+                game.RunOneFrame();
+                game.RunOneFrame();
+                back.SetValue(null, false);
+
+                Assert.IsType<MainScreen>(Play.Get(game, "currentScreen"));
+                Assert.False(exited);
             }
         }
     }
