@@ -5,7 +5,7 @@ namespace Microsoft.Xna.Framework.Input.Touch
 {
     public class PhoneInput : GameComponent
     {
-        private bool fingerDown, escapeDown;
+        private bool fingerDown;
 
         public PhoneInput(Game game)
             : base(game)
@@ -25,9 +25,7 @@ namespace Microsoft.Xna.Framework.Input.Touch
             TouchPanel.state = new TouchCollection(touches);
             fingerDown = down;
 
-            bool escape = Keyboard.GetState().IsKeyDown(Keys.Escape);
-            GamePad.backPressed = escape && !escapeDown;
-            escapeDown = escape;
+            GamePad.backPressed = Keyboard.GetState().IsKeyDown(Keys.Escape);
         }
     }
 }
