@@ -101,7 +101,6 @@ namespace WindowsPhoneGame2
             orPoint = new Point(0, 0);
             //角色初始設定
             Vector2 pos = new Vector2(200, 50);
-            Vector2 pos2 = new Vector2(200, 50);
             float scale = 1.0f;
             float rotation = 0.0f;
             Color color = new Color(255, 255, 255);
@@ -113,7 +112,7 @@ namespace WindowsPhoneGame2
             //敵人圖片設定
             for (int n = 0; n < enemy.Length; n++)
             {
-                enemy[n] = new enemyClassSpace.enemy(pos2, scale, rotation, color);
+                enemy[n] = new enemyClassSpace.enemy(pos, scale, rotation, color);
             }
 
 
@@ -133,7 +132,6 @@ namespace WindowsPhoneGame2
             bgPoint = new Point(200, 40);
 
             //圖片設定
-            Texture2D image2 = Content.Load<Texture2D>("image1");
             player1.LoadContent(Content, "image1");
 
             //角色生成設定
@@ -314,13 +312,6 @@ namespace WindowsPhoneGame2
                 //滑鼠按下時更新
                 if (canRun)
                 {
-                    //滑鼠按下時更新
-                    TouchCollection touchPanelState = TouchPanel.GetState();
-                    if (touchPanelState.Count > 0)
-                    {
-                        int pressX = (int)touchPanelState[0].Position.X;
-                        int pressY = (int)touchPanelState[0].Position.Y;
-                    }
                     UpdatePlayer1(gameTime);
                     CheckjCollision(gameTime);
                     // Enemies past numE, or with reRun cleared, are neither moved nor given new
