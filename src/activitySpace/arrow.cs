@@ -52,17 +52,17 @@ namespace activitySpace
         public bool canDrawBall;
 
         //effect
-        private Texture2D[] coconutTreeR = new Texture2D[4];
-        private Texture2D[] coconutTreeL = new Texture2D[4];
-        private Texture2D[] coconutTreeU = new Texture2D[4];
-        private Texture2D[] coconutTreeD = new Texture2D[4];
+        private Texture2D[] windUpR = new Texture2D[4];
+        private Texture2D[] windUpL = new Texture2D[4];
+        private Texture2D[] windUpU = new Texture2D[4];
+        private Texture2D[] windUpD = new Texture2D[4];
 
         private Texture2D[] shotArrow = new Texture2D[4];
 
         private bool[] Isshot = new bool[4];
 
-        private int treeNum;
-        private int treeSpeed;
+        private int windUpNum;
+        private int windUpSpeed;
         private int speedMax;
 
         
@@ -71,7 +71,7 @@ namespace activitySpace
         {
            
             Position = position;
-            // The 70-pixel offset applies only here. setPosition and coconutDirection overwrite
+            // The 70-pixel offset applies only here. setPosition and shootDirection overwrite
             // Position without it.
             Position.X += 70;
             Position.Y += 70;
@@ -92,8 +92,8 @@ namespace activitySpace
             canDrawBall = false;
 
             //effect
-            treeNum = 0;
-            treeSpeed = 0;
+            windUpNum = 0;
+            windUpSpeed = 0;
             speedMax = 10;
 
             for (int i = 0; i < Isshot.Length; i++) Isshot[i] = false;
@@ -107,25 +107,25 @@ namespace activitySpace
             width = texture.Width;
             height = texture.Height;
 
-            coconutTreeR[0] = contentManager.Load<Texture2D>("gameImage/arrow/shortR");
-            coconutTreeR[1] = contentManager.Load<Texture2D>("gameImage/arrow/short2R");
-            coconutTreeR[2] = contentManager.Load<Texture2D>("gameImage/arrow/short3R");
-            coconutTreeR[3] = contentManager.Load<Texture2D>("gameImage/arrow/short5R");
+            windUpR[0] = contentManager.Load<Texture2D>("gameImage/arrow/shortR");
+            windUpR[1] = contentManager.Load<Texture2D>("gameImage/arrow/short2R");
+            windUpR[2] = contentManager.Load<Texture2D>("gameImage/arrow/short3R");
+            windUpR[3] = contentManager.Load<Texture2D>("gameImage/arrow/short5R");
 
-            coconutTreeL[0] = contentManager.Load<Texture2D>("gameImage/arrow/short");
-            coconutTreeL[1] = contentManager.Load<Texture2D>("gameImage/arrow/short2");
-            coconutTreeL[2] = contentManager.Load<Texture2D>("gameImage/arrow/short3");
-            coconutTreeL[3] = contentManager.Load<Texture2D>("gameImage/arrow/short5");
+            windUpL[0] = contentManager.Load<Texture2D>("gameImage/arrow/short");
+            windUpL[1] = contentManager.Load<Texture2D>("gameImage/arrow/short2");
+            windUpL[2] = contentManager.Load<Texture2D>("gameImage/arrow/short3");
+            windUpL[3] = contentManager.Load<Texture2D>("gameImage/arrow/short5");
 
-            coconutTreeU[0] = contentManager.Load<Texture2D>("gameImage/arrow/short");
-            coconutTreeU[1] = contentManager.Load<Texture2D>("gameImage/arrow/short2");
-            coconutTreeU[2] = contentManager.Load<Texture2D>("gameImage/arrow/short3");
-            coconutTreeU[3] = contentManager.Load<Texture2D>("gameImage/arrow/short5");
+            windUpU[0] = contentManager.Load<Texture2D>("gameImage/arrow/short");
+            windUpU[1] = contentManager.Load<Texture2D>("gameImage/arrow/short2");
+            windUpU[2] = contentManager.Load<Texture2D>("gameImage/arrow/short3");
+            windUpU[3] = contentManager.Load<Texture2D>("gameImage/arrow/short5");
 
-            coconutTreeD[0] = contentManager.Load<Texture2D>("gameImage/arrow/shortU");
-            coconutTreeD[1] = contentManager.Load<Texture2D>("gameImage/arrow/shortU");
-            coconutTreeD[2] = contentManager.Load<Texture2D>("gameImage/arrow/shortU");
-            coconutTreeD[3] = contentManager.Load<Texture2D>("gameImage/arrow/shortU");
+            windUpD[0] = contentManager.Load<Texture2D>("gameImage/arrow/shortU");
+            windUpD[1] = contentManager.Load<Texture2D>("gameImage/arrow/shortU");
+            windUpD[2] = contentManager.Load<Texture2D>("gameImage/arrow/shortU");
+            windUpD[3] = contentManager.Load<Texture2D>("gameImage/arrow/shortU");
 
 
 
@@ -146,7 +146,7 @@ namespace activitySpace
 
             Vector2 newOrigin;
 
-            // Nothing is drawn until coconutDirection sets canDraw. canDrawBall then chooses
+            // Nothing is drawn until shootDirection sets canDraw. canDrawBall then chooses
             // between the flying sprite and the current wind-up frame.
             if(canDraw)
             {
@@ -203,28 +203,28 @@ namespace activitySpace
                         // These offsets are derived from the current frame's own size. A
                         // 40-pixel-wide frame gets origin X -20 here, so it is drawn 20 pixels to
                         // the right.
-                        newOrigin.X = newOrigin.X - (coconutTreeD[treeNum].Width / 2);
+                        newOrigin.X = newOrigin.X - (windUpD[windUpNum].Width / 2);
 
-                        spriteBatch.Draw(coconutTreeD[treeNum],
+                        spriteBatch.Draw(windUpD[windUpNum],
                             Position, null, Color, Rotation, newOrigin, Scale, SpriteEffects.None, 0f);
 
                         break;
 
                     case 2:
-                        newOrigin.X = newOrigin.X + (coconutTreeR[treeNum].Width / 4);
-                        newOrigin.Y = newOrigin.Y - (coconutTreeR[treeNum].Height / 6);
-                        spriteBatch.Draw(coconutTreeR[treeNum],
+                        newOrigin.X = newOrigin.X + (windUpR[windUpNum].Width / 4);
+                        newOrigin.Y = newOrigin.Y - (windUpR[windUpNum].Height / 6);
+                        spriteBatch.Draw(windUpR[windUpNum],
                             Position, null, Color, Rotation, newOrigin, Scale, SpriteEffects.None, 0f);
                         break;
 
                     case 1:
-                        newOrigin.Y = newOrigin.Y + (coconutTreeU[treeNum].Height);
-                        spriteBatch.Draw(coconutTreeU[treeNum], Position, null, Color, Rotation, newOrigin, Scale, SpriteEffects.None, 0f);
+                        newOrigin.Y = newOrigin.Y + (windUpU[windUpNum].Height);
+                        spriteBatch.Draw(windUpU[windUpNum], Position, null, Color, Rotation, newOrigin, Scale, SpriteEffects.None, 0f);
                         break;
 
                     case 0:
-                        newOrigin.X = newOrigin.X + (coconutTreeL[treeNum].Width / 2) + 20;
-                        spriteBatch.Draw(coconutTreeL[treeNum],
+                        newOrigin.X = newOrigin.X + (windUpL[windUpNum].Width / 2) + 20;
+                        spriteBatch.Draw(windUpL[windUpNum],
                             Position, null, Color, Rotation, newOrigin, Scale, SpriteEffects.None, 0f);
                         break;
                 }
@@ -238,18 +238,18 @@ namespace activitySpace
 
             if (canDraw)
             {
-                // A frame advances once treeSpeed exceeds speedMax - screen.level. At level 2 that
+                // A frame advances once windUpSpeed exceeds speedMax - screen.level. At level 2 that
                 // takes 9 updates, about 0.3 s at the 30 updates per second set in Game1. At level
                 // 9 it takes 2 updates, and from level 10 on every update advances a frame.
-                if (treeNum < coconutTreeR.Length - 1)
+                if (windUpNum < windUpR.Length - 1)
                 {
-                    treeSpeed++;
-                    if (treeSpeed > (speedMax - screen.level))
+                    windUpSpeed++;
+                    if (windUpSpeed > (speedMax - screen.level))
                     {
 
 
-                        treeNum++;
-                        treeSpeed = 0;
+                        windUpNum++;
+                        windUpSpeed = 0;
 
                     }
                 }
@@ -257,14 +257,14 @@ namespace activitySpace
                 {
                     // The last frame is shown for a single update. The next update rewinds the
                     // frames and starts the flight in the same call.
-                    treeNum = 0;
+                    windUpNum = 0;
                     canDrawBall = true;
 
                 }
 
                 if (canDrawBall)
                 {
-                    coconutAnimation();
+                    flyAnimation();
                 }
 
             }
@@ -277,7 +277,7 @@ namespace activitySpace
         }
 
 
-        public void coconutAnimation()
+        public void flyAnimation()
         {
 
             if (!doneAnimation)
@@ -346,7 +346,7 @@ namespace activitySpace
         /// travel back toward it. After a finished flight, call reset first, because doneAnimation
         /// stays true and move would not run otherwise.
         /// </summary>
-        public void coconutDirection(int directionLo, Vector2 position)
+        public void shootDirection(int directionLo, Vector2 position)
         {
 
             direction = directionLo;
@@ -430,8 +430,8 @@ namespace activitySpace
             canDrawBall = false;
 
             //effect
-            treeNum = 0;
-            treeSpeed = 0;
+            windUpNum = 0;
+            windUpSpeed = 0;
             speedMax = 10;
 
             for (int i = 0; i < Isshot.Length; i++) Isshot[i] = false;

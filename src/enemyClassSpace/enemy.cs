@@ -123,7 +123,7 @@ namespace enemyClassSpace
                     start = new Vector2(bgPoint.X + whichRact * 70, bgPoint.Y);
                     damgeRect = new Rectangle(bgPoint.X + whichRact * 70, bgPoint.Y, 70, 420);
                 }
-                shot.coconutDirection(direction, start);
+                shot.shootDirection(direction, start);
             }
         }
 
