@@ -37,7 +37,7 @@ namespace WindowsPhoneGame2
         //倒數計時數位的place Rectangle
         private Rectangle conutDownRect;
         //背景圖片
-        private Rectangle size,screen123,bgSize;
+        private Rectangle size,touchRect,bgSize;
         //按鈕圖片外殼
         private Rectangle buttonSelectRect,buttonLevelRect;
         //血條圖
@@ -50,8 +50,8 @@ namespace WindowsPhoneGame2
         private Point orPoint;
         //水平垂直方向位置
         private int directionX, directionY;
-        //左右上觸控相關判斷
-        private bool left, right, up;
+        //左右下觸控相關判斷
+        private bool right, left, down;
         private bool collisioning;
         //敵人的數量
         private int numE;
@@ -95,8 +95,8 @@ namespace WindowsPhoneGame2
             score = 0;
             directionX = 0;
             directionY = 0;
-            left = false;
             right = false;
+            left = false;
             collisioning = false;
             orPoint = new Point(0, 0);
             //角色初始設定
@@ -122,7 +122,7 @@ namespace WindowsPhoneGame2
             party = Content.Load<Texture2D>("bg");
             bg = Content.Load<Texture2D>("bg2");
 
-            screen123 = new Rectangle(0, 0, picture.Width, picture.Height);
+            touchRect = new Rectangle(0, 0, picture.Width, picture.Height);
             size = new Rectangle(0, 0, 800, 480);
 
             bgSize = new Rectangle(160, 5, bg.Width, bg.Height);
@@ -438,20 +438,20 @@ namespace WindowsPhoneGame2
         //內部拖曳判斷
         private void CheckTouch(Point point)
         {
-            screen123.X = point.X;
-            screen123.Y = point.Y;
+            touchRect.X = point.X;
+            touchRect.Y = point.Y;
             // A sample counts only if the finger moved more than 5 px since the previous sample.
             // The player jumps moveSpace (70) px after moveCount (2) samples in a row in one
             // direction.
             if (orPoint.X < point.X - 5)
             {
-                // left is set while the finger moves toward larger X. Reversing direction clears
-                // the count, so a partial run in the other direction is dropped.
-                if (!left)
+                // Reversing direction clears the count, so a partial run in the other direction
+                // is dropped.
+                if (!right)
                 {
                     directionX = 0;
-                    left = true;
-                    right = false;
+                    right = true;
+                    left = false;
                 }
                 directionX += 1;
                 if (directionX >= moveCount)
@@ -462,11 +462,11 @@ namespace WindowsPhoneGame2
             }
             else if (orPoint.X > point.X + 5)
             {
-                if (!right)
+                if (!left)
                 {
                     directionX = 0;
-                    right = true;
-                    left = false;
+                    left = true;
+                    right = false;
                 }
                 directionX -= 1;
                 if (directionX <= -moveCount)
@@ -480,10 +480,10 @@ namespace WindowsPhoneGame2
             // samples move the player 70 px.
             if (orPoint.Y < point.Y - 5)
             {
-                if (!up)
+                if (!down)
                 {
                     directionY = 0;
-                    up = true;
+                    down = true;
                 }
                 directionY -= 1;
                 if (directionY <= -moveCount)
@@ -494,10 +494,10 @@ namespace WindowsPhoneGame2
             }
             else if (orPoint.Y > point.Y + 5)
             {
-                if (up)
+                if (down)
                 {
                     directionY = 0;
-                    up = false;
+                    down = false;
                 }
                 directionY += 1;
                 if (directionY >= moveCount)
