@@ -22,7 +22,7 @@ namespace AllDataClass
         public Vector2 Origin;
 
 
-        public Color[] TankBodyTextureData;//for collesion detection
+        public Color[] TextureData;//for collesion detection
 
         /// <summary>
         /// The rows stay null until checkEnemy or checkBomb allocates them.
