@@ -49,7 +49,7 @@ namespace activitySpace
         public bool doneAnimation;
 
         public bool canDraw;
-        public bool canDrawBall;
+        public bool canDrawShot;
 
         //effect
         private Texture2D[] windUpR = new Texture2D[4];
@@ -89,7 +89,7 @@ namespace activitySpace
 
             canDraw = false;
 
-            canDrawBall = false;
+            canDrawShot = false;
 
             //effect
             windUpNum = 0;
@@ -146,11 +146,11 @@ namespace activitySpace
 
             Vector2 newOrigin;
 
-            // Nothing is drawn until shootDirection sets canDraw. canDrawBall then chooses
+            // Nothing is drawn until shootDirection sets canDraw. canDrawShot then chooses
             // between the flying sprite and the current wind-up frame.
             if(canDraw)
             {
-            if (canDrawBall)
+            if (canDrawShot)
             {
                 newOrigin = new Vector2(Origin.X, Origin.Y);
 
@@ -258,11 +258,11 @@ namespace activitySpace
                     // The last frame is shown for a single update. The next update rewinds the
                     // frames and starts the flight in the same call.
                     windUpNum = 0;
-                    canDrawBall = true;
+                    canDrawShot = true;
 
                 }
 
-                if (canDrawBall)
+                if (canDrawShot)
                 {
                     flyAnimation();
                 }
@@ -270,7 +270,7 @@ namespace activitySpace
             }
             else
             {
-                canDrawBall = false;
+                canDrawShot = false;
 
             }
 
@@ -427,7 +427,7 @@ namespace activitySpace
 
             canDraw = false;
 
-            canDrawBall = false;
+            canDrawShot = false;
 
             //effect
             windUpNum = 0;

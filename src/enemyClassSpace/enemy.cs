@@ -161,7 +161,7 @@ namespace enemyClassSpace
         public int checkCollision(int life, playerClass player)
         {
             arrow shot = activity[switchActivity % 2];
-            if (shot.canDrawBall)
+            if (shot.canDrawShot)
             {
                 return shot.checkCollision(life, player);
             }
@@ -171,7 +171,7 @@ namespace enemyClassSpace
         public void drawDamge(SpriteBatch spriteBatch)
         {
             arrow shot = activity[switchActivity % 2];
-            if (shot.canDraw && !shot.canDrawBall)
+            if (shot.canDraw && !shot.canDrawShot)
             {
                 Texture2D[] image = direction % 2 == 0 ? image1 : image2;
                 spriteBatch.Draw(image[(flashCount / flashSpeed) % 2], damgeRect, Color.White);

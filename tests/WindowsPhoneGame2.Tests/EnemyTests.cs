@@ -65,9 +65,9 @@ namespace WindowsPhoneGame2.Tests
                     {
                         Assert.True(cells.Add(enemies[n].direction % 2 * 6 + enemies[n].whichRact));
                         arrow shot = ((arrow[])Play.Get(enemies[n], "activity"))[0];
-                        if (shot.canDrawBall && !flying[n])
+                        if (shot.canDrawShot && !flying[n])
                             throws[n]++;
-                        flying[n] = shot.canDrawBall;
+                        flying[n] = shot.canDrawShot;
                     }
                     Assert.Equal(8, TakenCells());
                 }
