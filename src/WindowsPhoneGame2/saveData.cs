@@ -55,10 +55,10 @@ namespace WindowsPhoneGame2
                 // 1. Scores run highest first, and a zero ends the list.
                 for (int i = 1; i < result.Length; i++)
                 {
-                    int branch = Convert.ToInt32(result[i]);
+                    int oldScore = Convert.ToInt32(result[i]);
                     if (count < Score.Length)
                     {
-                        if (branch == 0)
+                        if (oldScore == 0)
                         {
                             break;
                         }
@@ -66,7 +66,7 @@ namespace WindowsPhoneGame2
                         // The new score goes ahead of the first lower entry, and i-- re-reads the
                         // displaced entry into the next slot. A tie keeps the older score ahead.
                         // Example: stored 50,30 with a score of 40 gives 50,40,30 and rank 1.
-                        if (playerScore > branch && !isSet)
+                        if (playerScore > oldScore && !isSet)
                         {
                             isSet = true;
                             Score[count] = playerScore;
