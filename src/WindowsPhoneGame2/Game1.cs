@@ -159,8 +159,6 @@ namespace WindowsPhoneGame2
             mainScreen = new MainScreen(new EventHandler(mainScreenControl), this.GraphicsDevice,spriteFont,base.Content);
 
 
-            spriteBatch = new SpriteBatch(GraphicsDevice);
-
             currentScreen = mainScreen;
             
           
